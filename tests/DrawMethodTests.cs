@@ -16,18 +16,18 @@ public class DrawMethodTests
 
     public DrawMethodTests() => CCreateObject.Objects.Clear();
 
-    static Action<Dictionary<string, string>, Dictionary<string, double>, List<ulong>> Registered(string key)
+    static Action<Dictionary<string, string>, Dictionary<string, double>, List<ulong>> Registered()
     {
         IDrawMethod method = new DrawMethod_BBT_Y_EQ_D_0.DrawMethod_BBT_Y_EQ_D_0();
         var (keys, draw) = method.DrawMethod();
-        Assert.Equal(new[] { key }, keys);
+        Assert.Equal(new[] { "BBT_Y_EQ_D_0" }, keys);
         return draw;
     }
 
     [Fact]
     public void DrawsTheTurnedAndMovedSolid()
     {
-        Registered("BBT_Y_EQ_D_0")(s, d, new List<ulong>());
+        Registered()(s, d, new List<ulong>());
 
         var solid = Assert.Single(CCreateObject.Objects).Value;
         Assert.Equal(10, solid.Points.Count);
@@ -43,7 +43,7 @@ public class DrawMethodTests
     [Fact]
     public void BadInputThrows()
     {
-        var draw = Registered("BBT_Y_EQ_D_0");
+        var draw = Registered();
         d.Remove("北偏角");
         Assert.Throws<KeyNotFoundException>(() => draw(s, d, new List<ulong>()));
         Assert.Empty(CCreateObject.Objects);
