@@ -44,14 +44,12 @@ namespace DrawMethod_BBT_Y_EQ_D_0
 
                   
 
-                    double pppp = EQL - EQL1 - BQL;
+                    double restLength = EQL - EQL1 - BQL;
 
 
-                    double zxx = EQL1;
-                    double zxxx = pppp;
                     // Slanted length of BQL along angle a, for example BQL = 10 and a = 30 degrees
                     // give 20.
-                    double zxxxx = BQL / Math.Sin(a);
+                    double slantBQL = BQL / Math.Sin(a);
 
                     
 
@@ -73,24 +71,24 @@ namespace DrawMethod_BBT_Y_EQ_D_0
                     //（1）创建排泄管
                     Point[] Plist = new Point[]
                     {
-                        new Point(EQW1, -PB-zxxxx-zxx-zxxx, pt2x+EQH3-EQH),
-                        new Point(EQW1, -PB-zxxxx, pt2x+EQH3-EQH),
-                        new Point(EQW1, -PB-zxxxx, pt2x+EQH3-EQH-EQH1-EQH2),
+                        new Point(EQW1, -PB-slantBQL-EQL1-restLength, pt2x+EQH3-EQH),
+                        new Point(EQW1, -PB-slantBQL, pt2x+EQH3-EQH),
+                        new Point(EQW1, -PB-slantBQL, pt2x+EQH3-EQH-EQH1-EQH2),
 
-                        new Point(EQW1, -PB-zxxxx-zxx, pt2x+EQH3-EQH-EQH1-EQH2),
-                        new Point(EQW1, -PB-zxxxx-zxx-zxxx, pt2x+EQH3-EQH-EQH1),
+                        new Point(EQW1, -PB-slantBQL-EQL1, pt2x+EQH3-EQH-EQH1-EQH2),
+                        new Point(EQW1, -PB-slantBQL-EQL1-restLength, pt2x+EQH3-EQH-EQH1),
                         
                     };
 
 
                     Point[] Plist1 = new Point[]
                     {
-                        new Point(EQW1-EQW2, -PB1-zxxxx-zxx-zxxx, pt3x+EQH3-EQH),
-                        new Point(EQW1-EQW2, -PB1-zxxxx, pt3x+EQH3-EQH),
-                        new Point(EQW1-EQW2, -PB1-zxxxx, pt3x+EQH3-EQH-EQH1-EQH2),
+                        new Point(EQW1-EQW2, -PB1-slantBQL-EQL1-restLength, pt3x+EQH3-EQH),
+                        new Point(EQW1-EQW2, -PB1-slantBQL, pt3x+EQH3-EQH),
+                        new Point(EQW1-EQW2, -PB1-slantBQL, pt3x+EQH3-EQH-EQH1-EQH2),
 
-                        new Point(EQW1-EQW2, -PB1-zxxxx-zxx, pt3x+EQH3-EQH-EQH1-EQH2),
-                        new Point(EQW1-EQW2, -PB1-zxxxx-zxx-zxxx, pt3x+EQH3-EQH-EQH1),
+                        new Point(EQW1-EQW2, -PB1-slantBQL-EQL1, pt3x+EQH3-EQH-EQH1-EQH2),
+                        new Point(EQW1-EQW2, -PB1-slantBQL-EQL1-restLength, pt3x+EQH3-EQH-EQH1),
                         
                     };
 
