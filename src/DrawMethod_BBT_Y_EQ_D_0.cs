@@ -39,7 +39,7 @@ namespace DrawMethod_BBT_Y_EQ_D_0
                     
                     
                     // Fixed base offset; it is subtracted again in every Z value, so it cancels
-                    // out of pt2x + EQH3 - EQH.
+                    // out of outerZ + EQH3 - EQH.
                     double EQH = 5;
 
                   
@@ -53,8 +53,8 @@ namespace DrawMethod_BBT_Y_EQ_D_0
 
                     
 
-                    double pt2x = EQH - (EQW1 - EQW) / Math.Sin(a) *c;
-                    double pt3x = EQH - (EQW1 - EQW) / Math.Sin(a) * c+(EQW2/ Math.Sin(a)) * c;
+                    double outerZ = EQH - (EQW1 - EQW) / Math.Sin(a) *c;
+                    double innerZ = EQH - (EQW1 - EQW) / Math.Sin(a) * c+(EQW2/ Math.Sin(a)) * c;
 
                     //setp8
                     double PB = EQW1 * Math.Tan(Math.Abs(a - Math.PI / 2));  //底部半径
@@ -71,24 +71,24 @@ namespace DrawMethod_BBT_Y_EQ_D_0
                     //（1）创建排泄管
                     Point[] Plist = new Point[]
                     {
-                        new Point(EQW1, -PB-slantBQL-EQL1-restLength, pt2x+EQH3-EQH),
-                        new Point(EQW1, -PB-slantBQL, pt2x+EQH3-EQH),
-                        new Point(EQW1, -PB-slantBQL, pt2x+EQH3-EQH-EQH1-EQH2),
+                        new Point(EQW1, -PB-slantBQL-EQL1-restLength, outerZ+EQH3-EQH),
+                        new Point(EQW1, -PB-slantBQL, outerZ+EQH3-EQH),
+                        new Point(EQW1, -PB-slantBQL, outerZ+EQH3-EQH-EQH1-EQH2),
 
-                        new Point(EQW1, -PB-slantBQL-EQL1, pt2x+EQH3-EQH-EQH1-EQH2),
-                        new Point(EQW1, -PB-slantBQL-EQL1-restLength, pt2x+EQH3-EQH-EQH1),
+                        new Point(EQW1, -PB-slantBQL-EQL1, outerZ+EQH3-EQH-EQH1-EQH2),
+                        new Point(EQW1, -PB-slantBQL-EQL1-restLength, outerZ+EQH3-EQH-EQH1),
                         
                     };
 
 
                     Point[] Plist1 = new Point[]
                     {
-                        new Point(EQW1-EQW2, -PB1-slantBQL-EQL1-restLength, pt3x+EQH3-EQH),
-                        new Point(EQW1-EQW2, -PB1-slantBQL, pt3x+EQH3-EQH),
-                        new Point(EQW1-EQW2, -PB1-slantBQL, pt3x+EQH3-EQH-EQH1-EQH2),
+                        new Point(EQW1-EQW2, -PB1-slantBQL-EQL1-restLength, innerZ+EQH3-EQH),
+                        new Point(EQW1-EQW2, -PB1-slantBQL, innerZ+EQH3-EQH),
+                        new Point(EQW1-EQW2, -PB1-slantBQL, innerZ+EQH3-EQH-EQH1-EQH2),
 
-                        new Point(EQW1-EQW2, -PB1-slantBQL-EQL1, pt3x+EQH3-EQH-EQH1-EQH2),
-                        new Point(EQW1-EQW2, -PB1-slantBQL-EQL1-restLength, pt3x+EQH3-EQH-EQH1),
+                        new Point(EQW1-EQW2, -PB1-slantBQL-EQL1, innerZ+EQH3-EQH-EQH1-EQH2),
+                        new Point(EQW1-EQW2, -PB1-slantBQL-EQL1-restLength, innerZ+EQH3-EQH-EQH1),
                         
                     };
 
