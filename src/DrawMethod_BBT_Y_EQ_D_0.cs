@@ -56,13 +56,11 @@ namespace DrawMethod_BBT_Y_EQ_D_0
                     double outerZ = EQH - (EQW1 - EQW) / Math.Sin(a) *c;
                     double innerZ = EQH - (EQW1 - EQW) / Math.Sin(a) * c+(EQW2/ Math.Sin(a)) * c;
 
-                    //setp8
                     double PB = EQW1 * Math.Tan(Math.Abs(a - Math.PI / 2));  //底部半径
                     // Same as PB but for the inner width EQW1 - EQW2, which places the second
                     // outline.
                     double PB1 = (EQW1 - EQW2) * Math.Tan(Math.Abs(a - Math.PI / 2));  //底部半径
                     
-                    //step9
                     double EQTX = d["x"];
                     double EQTY = d["y"];
                     double EQTZ = d["z"];
@@ -112,7 +110,7 @@ namespace DrawMethod_BBT_Y_EQ_D_0
                     //（5）移动到目标位置
                     CCreateObject.ObjectMove(loftSolidId, new Point(0, 0, 0), new Point(EQTX, EQTY, EQTZ));
 
-                    //九（5）增加数据
+                    //（6）增加数据
                     foreach (var vp in s)
                     {
                         Tools.AddXData(loftSolidId, vp.Key, vp.Value);
@@ -122,10 +120,9 @@ namespace DrawMethod_BBT_Y_EQ_D_0
                         // Numbers are stored with the current culture's ToString format.
                         Tools.AddXData(loftSolidId, vp.Key, vp.Value.ToString());
                     }
-                    //(6)设置颜色
-                    Color color; //设置颜色
+                    //（7）设置颜色
                     // Accepts colour names or #RRGGBB text; an unknown value throws.
-                    color = (Color)new WebColorConverter().ConvertFromString(s["color"]);
+                    Color color = (Color)new WebColorConverter().ConvertFromString(s["color"]);
                     Tools.SetObjectColor(loftSolidId, color.R, color.G, color.B);
 
                     
